@@ -1,0 +1,27 @@
+using UnityEngine;
+
+/// <summary>
+/// Replaces the system cursor with a texture whose hotspot is its top-left corner.
+/// </summary>
+public class pixelMauszeiger : MonoBehaviour
+{
+    public Texture2D mouseCursor;
+    CursorMode cursorMode = CursorMode.Auto;
+    Vector2 hotSpot = new Vector2(0,0);
+
+    void Start()
+    {
+        Cursor.visible = false;
+        Cursor.lockState = CursorLockMode.None;
+        Cursor.SetCursor(mouseCursor, hotSpot, cursorMode);
+    }
+
+    void Update()
+    {
+        // Applied again each frame, so changes made by other scripts do not last.
+        Cursor.visible = false;
+        Cursor.lockState = CursorLockMode.None;
+        Cursor.SetCursor(mouseCursor, hotSpot, cursorMode);
+        
+    }
+}

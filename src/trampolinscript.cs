@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class trampolinScript : MonoBehaviour
+{
+    public float jumpForce = 10f;
+    public GameObject thePlayer;
+    public AudioClip trampolinClip;
+    public AudioSource playthissound;
+    public Vector3 jump;
+    public bool isGrounded;
+    Rigidbody rb;
+
+    void Start()
+    {
+        rb = thePlayer.GetComponent<Rigidbody>();
+        // Overwrites any Inspector value, so the impulse is (10, 160, 0) with the default
+        // jumpForce of 10.
+        jump = new Vector3(1f, 16f, 0f);
+    }
+    private void OnTriggerEnter(Collider Col)
+    {
+        playthissound.PlayOneShot(trampolinClip, 1f);
+        // Fires for any collider entering the trigger, not only thePlayer.
+        rb.AddForce(jump * jumpForce, ForceMode.Impulse);
+    }
+    
+}
