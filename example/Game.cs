@@ -103,7 +103,7 @@ public class Game
         if (target.GetComponent<Rigidbody>() is Rigidbody body) seen.Add("velocity " + body.velocity);
         if (target.GetComponent<TextMeshProUGUI>() is TextMeshProUGUI text) seen.Add("text \"" + text.text + "\"");
         if (target.GetComponent<VideoPlayer>() is VideoPlayer video) seen.Add("video " + video.url);
-        if (target.GetComponent<Animator>() is Animator animator) seen.Add("DwarfEventStart " + animator.GetBool("DwarfEventStart"));
+        if (target.GetComponent<Animator>() is Animator animator) seen.Add("DwarfEventStart " + (animator.GetBool("DwarfEventStart") ? "true" : "false"));
         return name + ": " + string.Join(", ", seen);
     }
 
