@@ -33,8 +33,14 @@ namespace UnityEngine
 
         public static void Reset()
         {
-            objects.Clear(); toStart.Clear(); coroutines.Clear(); destroys.Clear();
+            Clear();
             pendingScene = null; loadedScene = null; time = 0;
+        }
+
+        // Forgets the scene's objects and all that waits on them.
+        static void Clear()
+        {
+            objects.Clear(); toStart.Clear(); coroutines.Clear(); destroys.Clear();
         }
 
         internal static void Tell(string what) => listener?.Invoke(what);
@@ -49,7 +55,7 @@ namespace UnityEngine
         {
             var now = toStart.ToArray();
             toStart.Clear();
-            foreach (var script in now) if (script) Call(script, "Start");
+            foreach (var script in now) if (script) Call(script, "Start", Array.Empty<object>());
         }
 
         /// <summary>Delivers an engine message to each script of the object, private methods included.</summary>
@@ -58,9 +64,8 @@ namespace UnityEngine
             foreach (var script in target.components.OfType<MonoBehaviour>().ToArray()) Call(script, message, args);
         }
 
-        static void Call(MonoBehaviour script, string message, object[] args = null)
+        static void Call(MonoBehaviour script, string message, object[] args)
         {
-            args ??= new object[0];
             var key = (script.GetType(), message);
             if (!methods.TryGetValue(key, out var method))
                 methods[key] = method = key.Item1.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
@@ -117,7 +122,7 @@ namespace UnityEngine
             loadedScene = pendingScene;
             pendingScene = null;
             foreach (var old in objects) old.Unload();
-            objects.Clear(); toStart.Clear(); coroutines.Clear(); destroys.Clear();
+            Clear();
             Tell("scene " + loadedScene + " loaded");
             buildScene?.Invoke(loadedScene);
         }
