@@ -15,7 +15,7 @@ public class leaveDungeonBarScript : MonoBehaviour
             // LoadScene takes effect at the end of the frame, so the resets after it still run.
             talkRequest.isTalkingPx = false;
             talkRequest.BeerOnBar = false;
-            // Restores the system cursor that the custom cursor scripts hid.
+            // Restores the system cursor that the drawn cursor script hid.
             Cursor.lockState = CursorLockMode.None;
             Cursor.visible = true;
         }

@@ -11,7 +11,7 @@ public class pixelMauszeiger : MonoBehaviour
 
     void Start()
     {
-        Cursor.visible = false;
+        Cursor.visible = true;
         Cursor.lockState = CursorLockMode.None;
         Cursor.SetCursor(mouseCursor, hotSpot, cursorMode);
     }
@@ -19,7 +19,7 @@ public class pixelMauszeiger : MonoBehaviour
     void Update()
     {
         // Applied again each frame, so changes made by other scripts do not last.
-        Cursor.visible = false;
+        Cursor.visible = true;
         Cursor.lockState = CursorLockMode.None;
         Cursor.SetCursor(mouseCursor, hotSpot, cursorMode);
         

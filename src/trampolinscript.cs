@@ -19,8 +19,8 @@ public class trampolinScript : MonoBehaviour
     }
     private void OnTriggerEnter(Collider Col)
     {
+        if (Col.gameObject != thePlayer) return;
         playthissound.PlayOneShot(trampolinClip, 1f);
-        // Fires for any collider entering the trigger, not only thePlayer.
         rb.AddForce(jump * jumpForce, ForceMode.Impulse);
     }
     

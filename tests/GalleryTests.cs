@@ -130,7 +130,7 @@ public class GalleryTests
     public void PixelCursorReplacesTheSystemCursor()
     {
         Play.New();
-        Assert.False(Cursor.visible);
+        Assert.True(Cursor.visible);
         Assert.Equal("pixelcursor", Cursor.texture.name);
         Assert.Equal(new Vector2(0, 0), Cursor.hotspot);
     }
