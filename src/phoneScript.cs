@@ -24,8 +24,6 @@ public class phoneScript : MonoBehaviour
 
     bool isOnPhone;
 
-    int tmpPhoneStoryState;
-
     // Start is called before the first frame update
     void Start()
     {
@@ -44,9 +42,7 @@ public class phoneScript : MonoBehaviour
     /// </summary>
     void OnMouseDown () {
         if(!isOnPhone){
-        // A single & evaluates both operands, which gives the same result here because both are
-        // plain bools.
-        if(theDatentank.GoblinCoinsStolen & !theDatentank.GoblinCallReceived)
+        if(theDatentank.GoblinCoinsStolen && !theDatentank.GoblinCallReceived)
             StartCoroutine(phoneCallGoblin());
         else{
             // The hasJustCalled flag blocks a second story call until phoneAudioZone clears it.
