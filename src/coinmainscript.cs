@@ -6,7 +6,7 @@ using UnityEngine;
 public class coinmainscript : MonoBehaviour
 {
     public GameObject VoidCoinText;
-    public TMPro.TextMeshProUGUI textObject;
+    public TextMeshProUGUI textObject;
     public string coinmessagestart = "You own ";
     public string coinmessageend = " Void Coins";
     public string coinmessage;
@@ -25,14 +25,14 @@ public class coinmainscript : MonoBehaviour
 
         theDatentank.anzahlVoidcoins++;
         // With a count of 3 this reads "You own 3 Void Coins".
-        coinmessage = (coinmessagestart + theDatentank.anzahlVoidcoins.ToString() + coinmessageend);
+        coinmessage = coinmessagestart + theDatentank.anzahlVoidcoins + coinmessageend;
         textObject.SetText(coinmessage);
         
 
-        VoidCoinText.gameObject.SetActive(true);
+        VoidCoinText.SetActive(true);
 
         
         yield return new WaitForSeconds(2f);
-        VoidCoinText.gameObject.SetActive(false);
+        VoidCoinText.SetActive(false);
     }
 }
