@@ -7,7 +7,7 @@ public class pixelMauszeiger : MonoBehaviour
 {
     public Texture2D mouseCursor;
     CursorMode cursorMode = CursorMode.Auto;
-    Vector2 hotSpot = new Vector2(0,0);
+    Vector2 hotSpot = Vector2.zero;
 
     void Start()
     {

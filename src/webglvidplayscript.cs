@@ -8,8 +8,7 @@ public class webglvidplayscript : MonoBehaviour
     {
         VideoPlayer vp = GetComponent<VideoPlayer>();
         // The url set on the VideoPlayer is treated as a path relative to StreamingAssets.
-        string videoPath = Path.Combine(Application.streamingAssetsPath, vp.url);
-        vp.url = videoPath;
+        vp.url = Path.Combine(Application.streamingAssetsPath, vp.url);
         vp.playOnAwake = true;
         vp.isLooping = true;
         vp.Play();

@@ -132,6 +132,6 @@ public class GalleryTests
         Play.New();
         Assert.True(Cursor.visible);
         Assert.Equal("pixelcursor", Cursor.texture.name);
-        Assert.Equal(new Vector2(0, 0), Cursor.hotspot);
+        Assert.Equal(Vector2.zero, Cursor.hotspot);
     }
 }
